@@ -1,0 +1,9 @@
+namespace GalriRa {
+    public enum UciOptionType {
+        Check,
+        Spin,
+        Combo,
+        Button,
+        String
+    }
+}
