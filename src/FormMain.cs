@@ -331,11 +331,6 @@ namespace GalriRa
 
         private void ChangeSwitchingMode(ChimeraSwitchingMode mode)
         {
-            if (mode == _ChimeraSwitchingMode)
-            {
-                return;
-            }
-
             _ChimeraSwitchingMode = mode;
 
             SortEngines();
