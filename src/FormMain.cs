@@ -306,6 +306,7 @@ namespace GalriRa
         {
             olvEngines.RemoveObject(uciEngine);
             _uciEngines.Remove(uciEngine);
+            FixUI();
         }
 
         private bool IsDirty()
