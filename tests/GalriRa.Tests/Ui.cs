@@ -44,7 +44,7 @@ namespace GalriRa.Tests
         }
 
         /// <summary>Handles the next modal window (dialog or message box) once it is open.</summary>
-        public static void Next(Action<Form> handle)
+        public static Timer Next(Action<Form> handle)
         {
             List<Form> open = Application.OpenForms.Cast<Form>().ToList();
             Timer timer = new Timer { Interval = 50 };
@@ -57,12 +57,13 @@ namespace GalriRa.Tests
                 handle(form);
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Answers the next modal window and collects its message.</summary>
-        public static void Answer(DialogResult result, List<string> messages)
+        public static Timer Answer(DialogResult result, List<string> messages)
         {
-            Next(f =>
+            return Next(f =>
             {
                 messages.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text);
                 f.DialogResult = result;
