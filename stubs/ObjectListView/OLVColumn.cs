@@ -18,7 +18,7 @@ namespace BrightIdeasSoftware
         public string AspectName { get; set; }
         public AspectGetterDelegate AspectGetter { get; set; }
         public AspectPutterDelegate AspectPutter { get; set; }
-        /// <summary>Returns an index (int) or key (string) into the list's SmallImageList.</summary>
+        /// <summary>Returns an index into the list's SmallImageList.</summary>
         public ImageGetterDelegate ImageGetter { get; set; }
         public bool IsEditable { get; set; }
         public string ToolTipText { get; set; }
@@ -32,44 +32,19 @@ namespace BrightIdeasSoftware
 
         public string GetText(object rowObject) => Convert.ToString(GetValue(rowObject)) ?? string.Empty;
 
-        /// <summary>
-        /// Writes a new value through AspectPutter, else through the AspectName property's setter.
-        /// A property of type object keeps the type of the value it holds (an int stays an int).
-        /// A value that cannot be converted to the property's type is not written.
-        /// </summary>
+        /// <summary>Writes a new value through AspectPutter, else through the AspectName property's setter.</summary>
         public void PutValue(object rowObject, object newValue)
         {
             if (AspectPutter != null)
-            {
                 AspectPutter(rowObject, newValue);
-                return;
-            }
-            PropertyInfo property = FindProperty(rowObject);
-            if (property == null || !property.CanWrite)
-                return;
-            Type type = property.PropertyType;
-            if (type == typeof(object))
-                type = (property.CanRead ? property.GetValue(rowObject, null) : null)?.GetType() ?? type;
-            type = Nullable.GetUnderlyingType(type) ?? type;
-            if (newValue != null && !type.IsInstanceOfType(newValue))
-            {
-                try
-                {
-                    newValue = Convert.ChangeType(newValue, type);
-                }
-                catch (Exception ex) when (ex is InvalidCastException || ex is FormatException || ex is OverflowException)
-                {
-                    return;
-                }
-            }
-            property.SetValue(rowObject, newValue, null);
+            else
+                FindProperty(rowObject)?.SetValue(rowObject, newValue, null);
         }
 
         public Image GetImage(object rowObject, ImageList images)
         {
-            object key = ImageGetter == null || images == null ? null : ImageGetter(rowObject);
-            int index = key is string name ? images.Images.IndexOfKey(name) : key is int number ? number : -1;
-            return index >= 0 && index < images.Images.Count ? images.Images[index] : null;
+            object index = ImageGetter == null || images == null ? null : ImageGetter(rowObject);
+            return index is int i && i >= 0 && i < images.Images.Count ? images.Images[i] : null;
         }
 
         private PropertyInfo FindProperty(object rowObject)
