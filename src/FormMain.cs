@@ -299,7 +299,16 @@ namespace GalriRa
         private void EditEngine(UciEngine uciEngine)
         {
             FormAddEditEngine form = new FormAddEditEngine(uciEngine);
-            form.ShowDialog();
+            if (form.ShowDialog() != DialogResult.OK || form.UciEngine == uciEngine)
+            {
+                return;
+            }
+
+            form.UciEngine.FromMove = uciEngine.FromMove;
+            form.UciEngine.FromPieceCount = uciEngine.FromPieceCount;
+            _uciEngines[_uciEngines.IndexOf(uciEngine)] = form.UciEngine;
+            olvEngines.SetObjects(_uciEngines);
+            SortEngines();
         }
 
         private void DeleteEngine(UciEngine uciEngine)

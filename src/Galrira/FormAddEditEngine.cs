@@ -34,6 +34,10 @@ namespace GalriRa {
             btnSave.Enabled = enabled;
         }
 
+        bool IsSameEngine() {
+            return _uciEngine != null && _uciEngine.Exe == txtEngineExe.Text && _uciEngine.Arguments == txtEngineArguments.Text && _uciEngine.Username == txtEngineUsername.Text && _uciEngine.Password == txtEnginePassword.Text;
+        }
+
         private void btnBrowseEngine_Click(object sender, EventArgs e) {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.CheckFileExists = true;
@@ -53,7 +57,7 @@ namespace GalriRa {
         }
 
         private void btnConfigure_Click(object sender, EventArgs e) {
-            if (_uciEngine == null) {
+            if (!IsSameEngine()) {
                 _uciEngine = UciEngineUtil.GetUciEngine(txtEngineExe.Text, txtEngineArguments.Text, txtEngineUsername.Text, txtEnginePassword.Text, true);
             }
             if (_uciEngine == null) {
@@ -73,7 +77,7 @@ namespace GalriRa {
             // we'll fix the result accordingly
             DialogResult = DialogResult.OK;
 
-            if (_uciEngine == null) {
+            if (!IsSameEngine()) {
                 _uciEngine = UciEngineUtil.GetUciEngine(txtEngineExe.Text, txtEngineArguments.Text, txtEngineUsername.Text, txtEnginePassword.Text, true);
             }
             DialogResult = _uciEngine == null ? DialogResult.Cancel : DialogResult.OK;

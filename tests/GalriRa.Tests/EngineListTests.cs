@@ -90,6 +90,19 @@ namespace GalriRa.Tests
 
                 Assert.Equal("Edit Engine", title);
                 Assert.Equal(Ui.Toga, exe);
+
+                // Save keeps a new engine path: the row shows that engine, at the same From
+                ObjectListView list = Ui.Engines(main);
+                Ui.Rows(list)[0].FromMove = 30;
+                Ui.Next(f =>
+                {
+                    Ui.Find<TextBox>(f, "txtEngineExe").Text = Ui.Stockfish;
+                    Ui.Click(f, "btnSave");
+                });
+                Ui.ClickCell(list, 0, 3);
+                Assert.Equal(new[] { "Stockfish 15.1" }, Ui.Column(list, 0));
+                Assert.Equal(new[] { "30" }, Ui.Column(list, 2));
+                Assert.Equal(Ui.Stockfish, Ui.Rows(list)[0].Exe);
             }
         }
 
