@@ -309,6 +309,7 @@ namespace GalriRa
             _uciEngines[_uciEngines.IndexOf(uciEngine)] = form.UciEngine;
             olvEngines.SetObjects(_uciEngines);
             SortEngines();
+            olvEngines.SelectedObject = form.UciEngine;
         }
 
         private void DeleteEngine(UciEngine uciEngine)

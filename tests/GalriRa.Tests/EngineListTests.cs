@@ -103,6 +103,7 @@ namespace GalriRa.Tests
                 Assert.Equal(new[] { "Stockfish 15.1" }, Ui.Column(list, 0));
                 Assert.Equal(new[] { "30" }, Ui.Column(list, 2));
                 Assert.Equal(Ui.Stockfish, Ui.Rows(list)[0].Exe);
+                Assert.Same(Ui.Rows(list)[0], list.SelectedObject);
             }
         }
 
