@@ -20,7 +20,7 @@ namespace GalriRa
         {
             #region Internal data
 
-            private UciOption _uciOoption;
+            private UciOption _uciOption;
             private Object _value;
 
             #endregion
@@ -30,12 +30,12 @@ namespace GalriRa
             /// <summary>
             /// Return the UciOption object.
             /// </summary>
-            public UciOption UciOption { get { return _uciOoption; } }
+            public UciOption UciOption { get { return _uciOption; } }
 
             /// <summary>
             /// Return the name of the option.
             /// </summary>
-            public string Name { get { return _uciOoption.Name; } }
+            public string Name { get { return _uciOption.Name; } }
 
             /// <summary>
             /// Return or set the current value for the option.
@@ -48,22 +48,22 @@ namespace GalriRa
 
                     if (ret == null)
                     {
-                        switch (_uciOoption.Type)
+                        switch (_uciOption.Type)
                         {
                             case UciOptionType.Check:
-                                ret = (_uciOoption as UciCheckOption).CurrentValue;
+                                ret = (_uciOption as UciCheckOption).CurrentValue;
                                 break;
                             case UciOptionType.Combo:
-                                ret = (_uciOoption as UciComboOption).CurrentValue;
+                                ret = (_uciOption as UciComboOption).CurrentValue;
                                 break;
                             case UciOptionType.Spin:
-                                ret = (_uciOoption as UciSpinOption).CurrentValue;
+                                ret = (_uciOption as UciSpinOption).CurrentValue;
                                 break;
                             case UciOptionType.String:
-                                ret = (_uciOoption as UciStringOption).CurrentValue;
+                                ret = (_uciOption as UciStringOption).CurrentValue;
                                 break;
                             default:
-                                throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOoption.Type));
+                                throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOption.Type));
                         }
                     }
 
@@ -83,18 +83,18 @@ namespace GalriRa
             {
                 get
                 {
-                    switch (_uciOoption.Type)
+                    switch (_uciOption.Type)
                     {
                         case UciOptionType.Check:
-                            return Convert.ToBoolean(Value) == (_uciOoption as UciCheckOption).DefaultValue;
+                            return Convert.ToBoolean(Value) == (_uciOption as UciCheckOption).DefaultValue;
                         case UciOptionType.Combo:
-                            return Convert.ToString(Value) == (_uciOoption as UciComboOption).DefaultValue;
+                            return Convert.ToString(Value) == (_uciOption as UciComboOption).DefaultValue;
                         case UciOptionType.Spin:
-                            return Convert.ToInt32(Value) == (_uciOoption as UciSpinOption).DefaultValue;
+                            return Convert.ToInt32(Value) == (_uciOption as UciSpinOption).DefaultValue;
                         case UciOptionType.String:
-                            return Convert.ToString(Value) == (_uciOoption as UciStringOption).DefaultValue;
+                            return Convert.ToString(Value) == (_uciOption as UciStringOption).DefaultValue;
                         default:
-                            throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOoption.Type));
+                            throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOption.Type));
                     }
                 }
             }
@@ -109,61 +109,61 @@ namespace GalriRa
                     if (_value == null)
                         return false;
 
-                    switch (_uciOoption.Type)
+                    switch (_uciOption.Type)
                     {
                         case UciOptionType.Check:
-                            return Convert.ToBoolean(_value) != (_uciOoption as UciCheckOption).CurrentValue;
+                            return Convert.ToBoolean(_value) != (_uciOption as UciCheckOption).CurrentValue;
                         case UciOptionType.Combo:
-                            return Convert.ToString(_value) != (_uciOoption as UciComboOption).CurrentValue;
+                            return Convert.ToString(_value) != (_uciOption as UciComboOption).CurrentValue;
                         case UciOptionType.Spin:
-                            return Convert.ToInt32(_value) != (_uciOoption as UciSpinOption).CurrentValue;
+                            return Convert.ToInt32(_value) != (_uciOption as UciSpinOption).CurrentValue;
                         case UciOptionType.String:
-                            return Convert.ToString(_value) != (_uciOoption as UciStringOption).CurrentValue;
+                            return Convert.ToString(_value) != (_uciOption as UciStringOption).CurrentValue;
                         default:
-                            throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOoption.Type));
+                            throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOption.Type));
                     }
                 }
             }
 
             public void SetDefault()
             {
-                switch (_uciOoption.Type)
+                switch (_uciOption.Type)
                 {
                     case UciOptionType.Check:
-                        _value = (_uciOoption as UciCheckOption).DefaultValue;
+                        _value = (_uciOption as UciCheckOption).DefaultValue;
                         break;
                     case UciOptionType.Combo:
-                        _value = (_uciOoption as UciComboOption).DefaultValue;
+                        _value = (_uciOption as UciComboOption).DefaultValue;
                         break;
                     case UciOptionType.Spin:
-                        _value = (_uciOoption as UciSpinOption).DefaultValue;
+                        _value = (_uciOption as UciSpinOption).DefaultValue;
                         break;
                     case UciOptionType.String:
-                        _value = (_uciOoption as UciStringOption).DefaultValue;
+                        _value = (_uciOption as UciStringOption).DefaultValue;
                         break;
                     default:
-                        throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOoption.Type));
+                        throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOption.Type));
                 }
             }
 
             public void Reset()
             {
-                switch (_uciOoption.Type)
+                switch (_uciOption.Type)
                 {
                     case UciOptionType.Check:
-                        _value = (_uciOoption as UciCheckOption).CurrentValue;
+                        _value = (_uciOption as UciCheckOption).CurrentValue;
                         break;
                     case UciOptionType.Combo:
-                        _value = (_uciOoption as UciComboOption).CurrentValue;
+                        _value = (_uciOption as UciComboOption).CurrentValue;
                         break;
                     case UciOptionType.Spin:
-                        _value = (_uciOoption as UciSpinOption).CurrentValue;
+                        _value = (_uciOption as UciSpinOption).CurrentValue;
                         break;
                     case UciOptionType.String:
-                        _value = (_uciOoption as UciStringOption).CurrentValue;
+                        _value = (_uciOption as UciStringOption).CurrentValue;
                         break;
                     default:
-                        throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOoption.Type));
+                        throw new Exception(string.Format("Incorrect UCI option type: {0}", _uciOption.Type));
                 }
             }
 
@@ -171,9 +171,9 @@ namespace GalriRa
 
             #region Constructor
 
-            public OlvUciOption(UciOption uciOoption)
+            public OlvUciOption(UciOption uciOption)
             {
-                _uciOoption = uciOoption;
+                _uciOption = uciOption;
             }
 
             #endregion
@@ -204,26 +204,26 @@ namespace GalriRa
         }
 
         private UciEngineOptions _uciEngineOptions;
-        private List<OlvUciOption> _oviUciOptions;
+        private List<OlvUciOption> _olvUciOptions;
 
         // Set to default all custom options.
         private void DefaultAll()
         {
-            foreach (OlvUciOption uciOption in _oviUciOptions)
+            foreach (OlvUciOption uciOption in _olvUciOptions)
                 uciOption.SetDefault();
         }
 
         // Reset all options to current value.
         private void ResetAll()
         {
-            foreach (OlvUciOption uciOption in _oviUciOptions)
+            foreach (OlvUciOption uciOption in _olvUciOptions)
                 uciOption.Reset();
         }
 
         // Save options.
         private void SaveAll()
         {
-            foreach (OlvUciOption uciOption in _oviUciOptions)
+            foreach (OlvUciOption uciOption in _olvUciOptions)
             {
                 var option = uciOption.UciOption;
 
@@ -350,14 +350,14 @@ namespace GalriRa
         {
             DefaultAll();
 
-            olvOptions.RefreshObjects(_oviUciOptions);
+            olvOptions.RefreshObjects(_olvUciOptions);
         }
 
         private void btnReset_Click(object sender, EventArgs e)
         {
             ResetAll();
 
-            olvOptions.RefreshObjects(_oviUciOptions);
+            olvOptions.RefreshObjects(_olvUciOptions);
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -432,12 +432,12 @@ namespace GalriRa
 
             olvOptions.Font = _olvNormalFont;
 
-            _oviUciOptions = new List<OlvUciOption>();
+            _olvUciOptions = new List<OlvUciOption>();
 
             foreach (var uciOption in _uciEngineOptions.ConfigurableOptions)
-                _oviUciOptions.Add(new OlvUciOption(uciOption));
+                _olvUciOptions.Add(new OlvUciOption(uciOption));
 
-            olvOptions.SetObjects(_oviUciOptions);
+            olvOptions.SetObjects(_olvUciOptions);
 
             RecalcLayout();
         }
