@@ -387,12 +387,12 @@ namespace GalriRa
                     case ChimeraSwitchingMode.MoveNumber:
                         control.Minimum = 0;
                         control.Maximum = 1000;
-                        control.Value = Convert.ToInt32((e.RowObject as UciEngine).FromMove);
+                        control.Value = (e.RowObject as UciEngine).FromMove;
                         break;
                     case ChimeraSwitchingMode.PieceCount:
                         control.Minimum = 1;
                         control.Maximum = 32;
-                        control.Value = Convert.ToInt32((e.RowObject as UciEngine).FromPieceCount);
+                        control.Value = (e.RowObject as UciEngine).FromPieceCount;
                         break;
                     default:
                         throw new Exception($"Unknown switching mode: {_ChimeraSwitchingMode}");
@@ -730,13 +730,13 @@ namespace GalriRa
                             (uciOption as UciCheckOption).CurrentValue = Convert.ToBoolean(parameter.Value);
                             break;
                         case UciOptionType.Combo:
-                            (uciOption as UciComboOption).CurrentValue = Convert.ToString(parameter.Value);
+                            (uciOption as UciComboOption).CurrentValue = parameter.Value;
                             break;
                         case UciOptionType.Spin:
                             (uciOption as UciSpinOption).CurrentValue = Convert.ToInt32(parameter.Value);
                             break;
                         case UciOptionType.String:
-                            (uciOption as UciStringOption).CurrentValue = Convert.ToString(parameter.Value);
+                            (uciOption as UciStringOption).CurrentValue = parameter.Value;
                             break;
                         default:
                             throw new Exception($"Incorrect UCI option type: {uciOption.Type}");
