@@ -171,7 +171,7 @@ namespace GalriRa {
         private static string _uciCheckOptionPattern = "^option name (?<OptionName>.+(?= type check default )) type check default (?<DefaultValue>.+)$";
         private static Regex _uciCheckOptionRegex = new Regex(_uciCheckOptionPattern, RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 
-        private static string _uciComboOptionPattern = "^option name (?<OptionName>.+(?= type combo default )) type combo default (?<DefaultValue>.+?(?= var)) (?<Vars>.+)$";
+        private static string _uciComboOptionPattern = "^option name (?<OptionName>.+(?= type combo default )) type combo default (?<DefaultValue>.+?(?= var )) (?<Vars>.+)$";
         private static Regex _uciComboOptionRegex = new Regex(_uciComboOptionPattern, RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 
         public string EngineName { get; set; }
@@ -239,7 +239,7 @@ namespace GalriRa {
                     match = _uciComboOptionRegex.Match(line);
                     if (match.Success) {
                         List<string> allVars = new List<string>();
-                        foreach(string s in match.Groups["Vars"].Value.Split(new string[] { "var" }, StringSplitOptions.None)) {
+                        foreach(string s in (" " + match.Groups["Vars"].Value).Split(new string[] { " var " }, StringSplitOptions.None)) {
                             if (!string.IsNullOrWhiteSpace(s))
                                 allVars.Add(s.Trim());
                         }

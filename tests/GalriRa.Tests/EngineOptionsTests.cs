@@ -22,7 +22,7 @@ namespace GalriRa.Tests
                 "option name Debug Log File type string default ",
                 "option name Contempt type spin default -10 min -100 max 100",
                 "option name Own Book type check default True",
-                "option name Style type combo default Normal var Solid var Risky",
+                "option name Style type combo default Solid variant var Normal var Solid variant var Invariant",
                 "uciok",
             });
 
@@ -36,8 +36,8 @@ namespace GalriRa.Tests
             Assert.Equal(new[] { -10, -100, 100 }, new[] { spin.DefaultValue, spin.MinValue, spin.MaxValue });
             Assert.True(((UciCheckOption)options.Options[3]).DefaultValue);
             UciComboOption combo = (UciComboOption)options.Options[4];
-            Assert.Equal("Normal", combo.DefaultValue);
-            Assert.Equal(new[] { "Normal", "Solid", "Risky" }, combo.AllVars);
+            Assert.Equal("Solid variant", combo.DefaultValue);
+            Assert.Equal(new[] { "Normal", "Solid variant", "Invariant" }, combo.AllVars);
             Assert.Equal(4, options.ConfigurableOptions.Count);
             Assert.Empty(options.CustomizedOptions);
         }
