@@ -39,17 +39,18 @@ namespace GalriRa {
         }
 
         private void btnBrowseEngine_Click(object sender, EventArgs e) {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.CheckFileExists = true;
-            dlg.CheckPathExists = true;
-            dlg.DefaultExt = "exe";
-            dlg.Multiselect = false;
-            dlg.Filter = "Engine executable files (*.exe)|*.exe";
+            using (OpenFileDialog dlg = new OpenFileDialog()) {
+                dlg.CheckFileExists = true;
+                dlg.CheckPathExists = true;
+                dlg.DefaultExt = "exe";
+                dlg.Multiselect = false;
+                dlg.Filter = "Engine executable files (*.exe)|*.exe";
 
-            if (dlg.ShowDialog() != DialogResult.OK) {
-                return;
+                if (dlg.ShowDialog() != DialogResult.OK) {
+                    return;
+                }
+                txtEngineExe.Text = dlg.FileName;
             }
-            txtEngineExe.Text = dlg.FileName;
         }
 
         private void txtEngineExe_TextChanged(object sender, EventArgs e) {
@@ -67,8 +68,12 @@ namespace GalriRa {
             if (_uciEngine.Options.ConfigurableOptions.Count == 0) {
                 MessageBox.Show("This engine does not have any configurable options", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             } else {
-                FormEngineOptions frmOptions = new FormEngineOptions(_uciEngine.Options);
-                frmOptions.ShowDialog();
+                using (FormEngineOptions frmOptions = new FormEngineOptions(_uciEngine.Options)) {
+                    if (frmOptions.ShowDialog() == DialogResult.OK) {
+                        // saved options are a change still to be written
+                        _uciEngine.IsNew = true;
+                    }
+                }
             }
         }
 

@@ -27,13 +27,14 @@ namespace GalriRa {
         }
 
         private void btnBrowse_Click(object sender, EventArgs e) {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            dlg.SelectedPath = txtEnginePath.Text;
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog()) {
+                dlg.SelectedPath = txtEnginePath.Text;
 
-            if (dlg.ShowDialog() != DialogResult.OK) {
-                return;
+                if (dlg.ShowDialog() != DialogResult.OK) {
+                    return;
+                }
+                txtEnginePath.Text = dlg.SelectedPath;
             }
-            txtEnginePath.Text = dlg.SelectedPath;
         }
 
         private void txtEnginePath_TextChanged(object sender, EventArgs e) {

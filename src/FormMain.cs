@@ -332,10 +332,6 @@ namespace GalriRa
                 {
                     return true;
                 }
-                if (uciEngine.Options.CustomizedOptions.Count > 0)
-                {
-                    return true;
-                }
             }
             return false;
         }

@@ -162,10 +162,9 @@ namespace GalriRa.Tests
                 Assert.False(Ui.Find<CheckBox>(main, "checkBoxShowThreadsOption").Checked);
                 Assert.True(Ui.Find<Button>(main, "btnCreateChimeraUciEngine").Enabled);
 
-                // changed options are asked about before another load
-                Ui.Answer(DialogResult.No, messages);
-                Field<ToolStripMenuItem>(main, "menuItemLoad").PerformClick();
-                Assert.StartsWith("The current configurations will be lost!", messages[2]);
+                // the loaded options are saved ones: another load asks nothing first
+                Load(main, Path.Combine(folder, "other.xml"), DialogResult.OK, messages);
+                Assert.StartsWith("Failed to parse config file data", messages[2]);
                 Assert.Equal(2, list.Items.Count);
             }
         }
@@ -190,10 +189,17 @@ namespace GalriRa.Tests
             Assert.True(main.IsDisposed);
             Assert.Single(messages);
 
+            // options saved in Engine Options are a change again
             main = Ui.ShowMain();
             Ui.AddEngine(main, Ui.Stockfish);
-            ((UciCheckOption)Option(Ui.Rows(Ui.Engines(main))[0], "Ponder")).CurrentValue = true;
             Ui.Rows(Ui.Engines(main))[0].IsNew = false;
+            Ui.Next(dialog =>
+            {
+                Ui.Next(f => Ui.Click(f, "btnSave"));
+                Ui.Click(dialog, "btnConfigure");
+                Ui.Click(dialog, "Cancel");
+            });
+            Ui.ClickCell(Ui.Engines(main), 0, 3);
             Ui.Answer(DialogResult.Yes, messages);
             main.Close();
             Assert.Equal(2, messages.Count);

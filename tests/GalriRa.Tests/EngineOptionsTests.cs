@@ -110,8 +110,10 @@ namespace GalriRa.Tests
                     options.CustomizedOptions.Select(o => o.Name + "=" + o.ValueString));
 
                 // again from the Edit dialog: the saved values are bold, Defaults brings back the engine's own
+                Form shown = null;
                 Configure(null, (list, f) =>
                 {
+                    shown = f;
                     int hash = Row(list, "Hash");
                     Assert.Equal("256", Value(list, "Hash"));
                     Assert.True(list.GetItem(hash).SubItems[0].Font.Bold);
@@ -122,6 +124,7 @@ namespace GalriRa.Tests
                 });
                 Ui.ClickCell(engines, 0, 3);
                 Assert.Empty(options.CustomizedOptions);
+                Assert.True(shown.IsDisposed);
             }
         }
     }
